@@ -598,11 +598,11 @@ namespace QuadeRio
 							// cards without. Any other choice keeps every card.
 							if(rbWithAttachment.Checked)
 							{
-								if(hasAttachment)
+								if(!hasAttachment)
 									blDelCompare=false;
 							}
 							else if(rbWithoutAttachment.Checked)
-								if(!hasAttachment)
+								if(hasAttachment)
 									blDelCompare=false;
 							//Step9: Save accordingly
 

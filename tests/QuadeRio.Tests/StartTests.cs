@@ -1,4 +1,5 @@
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 
 namespace QuadeRio.Tests
@@ -15,11 +16,33 @@ namespace QuadeRio.Tests
 				Assert.Equal(strSource.Replace('/','\\'),window.Form.strSourceDirectory);
 				Assert.Equal(3,window.Form.srcMboxFiles.Count);
 				Assert.Contains(strSource.Replace('/','\\')+"\\work\\team\\team.vcf",window.Form.srcMboxFiles.ToArray());
-
-				string strDesktop=System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
-				Assert.Matches("^"+System.Text.RegularExpressions.Regex.Escape(strDesktop+"\\IPWorks vCard Organizer - ")+@"\d{4}-\d\d-\d\d \d\d-\d\d-\d\d-\d{3}$",window.Get<System.Windows.Forms.TextBox>("txtDestination").Text);
+				Assert.Matches(Window.DefaultDestination,window.Destination);
 				Assert.True(Directory.Exists(window.Get<string>("tempFolderPath")));
 			}
+		}
+
+		[Fact]
+		public void CloseAsksAndDeletesTheTempFolderOnlyOnYes()
+		{
+			Window window=new Window();
+			string strTemp=window.Get<string>("tempFolderPath");
+			window.Form.BeginInvoke(new System.Action(window.Form.Close));
+			window.Answer("No");
+			System.Threading.Thread.Sleep(500);
+			Assert.True(window.IsOpen);
+			Assert.True(Directory.Exists(strTemp));
+
+			window.Dispose();
+			Assert.False(window.IsOpen);
+			Assert.False(Directory.Exists(strTemp));
+		}
+
+		[Fact]
+		public void GetBytesXorsEachByte()
+		{
+			frmMainControl form=new frmMainControl();
+			Assert.Equal(new byte[] { 0x61,0x00 },form.GetBytes(new byte[] { 0x41,0x20 },0x20));
+			Assert.Throws<System.OverflowException>(delegate { form.GetBytes(new byte[] { 0x41 },0x100); });
 		}
 	}
 }

@@ -15,17 +15,21 @@ namespace QuadeRio.Tests
 	internal class Window : IDisposable
 	{
 		public frmMainControl Form;
-		private Thread uiThread;
+		private ManualResetEvent closed=new ManualResetEvent(false);
 
 		public Window(params string[] args)
 		{
 			ManualResetEvent shown=new ManualResetEvent(false);
-			uiThread=new Thread(delegate()
+			// Under Mono a thread's message loop does not always end with its window when several
+			// windows have run in one process, so the test waits for the window to close instead.
+			Thread uiThread=new Thread(delegate()
 			{
 				Form=Program.CreateMainForm(args);
 				Form.Shown+=delegate { shown.Set(); };
+				Form.FormClosed+=delegate { closed.Set(); };
 				Application.Run(Form);
 			});
+			uiThread.IsBackground=true;
 			uiThread.SetApartmentState(ApartmentState.STA);
 			uiThread.Start();
 			Assert(shown.WaitOne(30000),"the window did not open");
@@ -40,23 +44,42 @@ namespace QuadeRio.Tests
 			Form.Invoke(action);
 		}
 		/// <summary>
-		/// Clicks a button or menu item of the window without waiting, since the click may raise a
-		/// dialog.
+		/// Clicks buttons or menu items of the window one after another, without waiting, since a
+		/// click may raise a dialog.
 		/// </summary>
-		public void Click(string name)
+		public void Click(params string[] names)
 		{
-			object control=Get<object>(name);
 			Form.BeginInvoke(new Action(delegate
 			{
-				if(control is MenuItem)
-					((MenuItem)control).PerformClick();
-				else
-					((Button)control).PerformClick();
+				foreach(string name in names)
+				{
+					object control=Get<object>(name);
+					if(control is MenuItem)
+						((MenuItem)control).PerformClick();
+					else
+						((Button)control).PerformClick();
+				}
 			}));
+		}
+		public string Destination
+		{
+			get
+			{
+				string strText=null;
+				On(delegate { strText=Get<TextBox>("txtDestination").Text; });
+				return strText;
+			}
+		}
+		/// <summary>
+		/// The default destination: a timestamped folder under the Desktop.
+		/// </summary>
+		public static string DefaultDestination
+		{
+			get { return "^"+System.Text.RegularExpressions.Regex.Escape(Environment.GetFolderPath(Environment.SpecialFolder.Desktop)+"\\IPWorks vCard Organizer - ")+@"\d{4}-\d\d-\d\d \d\d-\d\d-\d\d-\d{3}$"; }
 		}
 		/// <summary>
 		/// Waits for a dialog that has a button of that text, lets fill set it up, clicks the button
-		/// on the dialog's own thread and returns the message the dialog showed.
+		/// on the dialog's own thread, waits for it to close and returns the message it showed.
 		/// </summary>
 		public string Answer(string button,Action<Form> fill=null)
 		{
@@ -80,6 +103,8 @@ namespace QuadeRio.Tests
 									fill(dialog);
 								((Button)control).PerformClick();
 							}));
+							for(int j=0;j<300 && dialog.Visible && !dialog.IsDisposed;j++)
+								Thread.Sleep(50);
 							return text==null?dialog.Text:(string)text.GetValue(dialog);
 						}
 				Thread.Sleep(100);
@@ -103,6 +128,8 @@ namespace QuadeRio.Tests
 		{
 			Click("btnBrowse");
 			Answer("OK",delegate { Get<FolderBrowserDialog>("folderBrowserDialog").SelectedPath=parent; });
+			for(int i=0;i<300 && Destination=="";i++)
+				Thread.Sleep(100);
 			return System.IO.Directory.GetDirectories(parent)[0];
 		}
 		/// <summary>
@@ -118,7 +145,7 @@ namespace QuadeRio.Tests
 		}
 		public bool IsOpen
 		{
-			get { return uiThread.IsAlive; }
+			get { return !closed.WaitOne(0); }
 		}
 		private static void Assert(bool condition,string message)
 		{
@@ -126,7 +153,7 @@ namespace QuadeRio.Tests
 				throw new Exception(message);
 		}
 		/// <summary>
-		/// Closes the window, answering its question with Yes, and waits for its thread to end.
+		/// Closes the window, answering its question with Yes.
 		/// </summary>
 		public void Dispose()
 		{
@@ -134,7 +161,7 @@ namespace QuadeRio.Tests
 				return;
 			Form.BeginInvoke(new Action(Form.Close));
 			Answer("Yes");
-			Assert(uiThread.Join(30000),"the window did not close");
+			Assert(closed.WaitOne(30000),"the window did not close");
 		}
 	}
 }
