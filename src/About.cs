@@ -49,7 +49,7 @@ namespace QuadeRio
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Name = "About";
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "About";
 			this.ResumeLayout(false);
 		}

@@ -433,7 +433,8 @@ namespace QuadeRio
 		}
 		/// <summary>
 		/// Splits one source file (strTreePath) into single cards, fixes their headers, filters
-		/// them by attachments and appends the kept cards to the output chosen by iSavingType. All
+		/// them by attachments and appends the kept cards to the output chosen by iSavingType, or
+		/// puts them as contacts into folderInfo_Write when one is given. All
 		/// errors are swallowed, so a failing file yields no output and the caller moves on to the
 		/// next file.
 		/// </summary>
@@ -612,6 +613,12 @@ namespace QuadeRio
 							{
 								#region Saving
 
+								// PST output puts the card, as a contact, into the folder it was handed.
+								if(folderInfo_Write!=null)
+								{
+									folderInfo_Write.AddMapiMessageItem(MapiContact.FromVCard(strTempFolderPath,System.Text.Encoding.UTF8));
+									continue;
+								}
 								string tempFile=string.Empty;
 								tempFile=strTemp;
 
@@ -2329,10 +2336,27 @@ namespace QuadeRio
 		private System.Windows.Forms.RadioButton rbWithoutAttachment;
 		private System.Windows.Forms.RadioButton rbAllAttachments;
 		private System.Windows.Forms.Button btnBrowse;
+		private System.Windows.Forms.MainMenu mainMenu;
+		private System.Windows.Forms.MenuItem mnuFile;
+		private System.Windows.Forms.MenuItem mnuChooseDestination;
+		private System.Windows.Forms.MenuItem mnuAbort;
+		private System.Windows.Forms.MenuItem mnuHelp;
+		private System.Windows.Forms.MenuItem mnuOpenHelp;
+		private System.Windows.Forms.MenuItem mnuOpenHelpFolder;
+		private System.Windows.Forms.MenuItem mnuAbout;
 
 		private void InitializeComponent()
 		{
+			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources=new System.ComponentModel.ComponentResourceManager(typeof(frmMainControl));
+			this.mainMenu = new System.Windows.Forms.MainMenu(this.components);
+			this.mnuFile = new System.Windows.Forms.MenuItem();
+			this.mnuChooseDestination = new System.Windows.Forms.MenuItem();
+			this.mnuAbort = new System.Windows.Forms.MenuItem();
+			this.mnuHelp = new System.Windows.Forms.MenuItem();
+			this.mnuOpenHelp = new System.Windows.Forms.MenuItem();
+			this.mnuOpenHelpFolder = new System.Windows.Forms.MenuItem();
+			this.mnuAbout = new System.Windows.Forms.MenuItem();
 			this.progressSearch = new System.Windows.Forms.ProgressBar();
 			this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
 			this.txtDestination = new System.Windows.Forms.TextBox();
@@ -2368,6 +2392,59 @@ namespace QuadeRio
 			((System.ComponentModel.ISupportInitialize)(this.picBuyNow)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.picBanner)).BeginInit();
 			this.SuspendLayout();
+			// 
+			// mainMenu
+			// 
+			this.mainMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+            this.mnuFile,
+            this.mnuHelp});
+			// 
+			// mnuFile
+			// 
+			this.mnuFile.Index = 0;
+			this.mnuFile.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+            this.mnuChooseDestination,
+            this.mnuAbort});
+			this.mnuFile.Text = "File";
+			// 
+			// mnuChooseDestination
+			// 
+			this.mnuChooseDestination.Index = 0;
+			this.mnuChooseDestination.Text = "Choose Destination...";
+			this.mnuChooseDestination.Click += new System.EventHandler(this.ChooseDestination_Click);
+			// 
+			// mnuAbort
+			// 
+			this.mnuAbort.Index = 1;
+			this.mnuAbort.Text = "Abort";
+			this.mnuAbort.Click += new System.EventHandler(this.Abort_Click);
+			// 
+			// mnuHelp
+			// 
+			this.mnuHelp.Index = 1;
+			this.mnuHelp.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+            this.mnuOpenHelp,
+            this.mnuOpenHelpFolder,
+            this.mnuAbout});
+			this.mnuHelp.Text = "Help";
+			// 
+			// mnuOpenHelp
+			// 
+			this.mnuOpenHelp.Index = 0;
+			this.mnuOpenHelp.Text = "Help";
+			this.mnuOpenHelp.Click += new System.EventHandler(this.OpenHelp_Click);
+			// 
+			// mnuOpenHelpFolder
+			// 
+			this.mnuOpenHelpFolder.Index = 1;
+			this.mnuOpenHelpFolder.Text = "Open Help Folder";
+			this.mnuOpenHelpFolder.Click += new System.EventHandler(this.OpenHelpFolder_Click);
+			// 
+			// mnuAbout
+			// 
+			this.mnuAbout.Index = 2;
+			this.mnuAbout.Text = "About";
+			this.mnuAbout.Click += new System.EventHandler(this.About_Click);
 			// 
 			// progressSearch
 			// 
@@ -2751,6 +2828,7 @@ namespace QuadeRio
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.MaximizeBox = false;
+			this.Menu = this.mainMenu;
 			this.Name = "frmMainControl";
 			this.RightToLeft = System.Windows.Forms.RightToLeft.No;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
