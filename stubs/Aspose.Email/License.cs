@@ -27,7 +27,7 @@ namespace Aspose.Email.Storage.Mbox
 	{
 		private System.IO.FileStream stream;
 
-		public MboxrdStorageWriter(string path,bool leaveOpen)
+		public MboxrdStorageWriter(string path,bool option)
 		{
 			stream=new System.IO.FileStream(path,System.IO.FileMode.Create);
 		}
