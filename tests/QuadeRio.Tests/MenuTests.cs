@@ -4,6 +4,7 @@ using Xunit;
 
 namespace QuadeRio.Tests
 {
+	[Collection("Window")]
 	public class MenuTests
 	{
 		[Fact]

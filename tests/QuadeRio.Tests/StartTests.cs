@@ -4,6 +4,7 @@ using Xunit;
 
 namespace QuadeRio.Tests
 {
+	[Collection("Window")]
 	public class StartTests
 	{
 		[Fact]
@@ -40,9 +41,12 @@ namespace QuadeRio.Tests
 		[Fact]
 		public void GetBytesXorsEachByte()
 		{
-			frmMainControl form=new frmMainControl();
+			// Made on the UI thread, as Mono's drawing library does not bear two threads at once.
+			frmMainControl form=null;
+			UiThread.Invoker.Invoke(new System.Action(delegate { form=new frmMainControl(); }));
 			Assert.Equal(new byte[] { 0x61,0x00 },form.GetBytes(new byte[] { 0x41,0x20 },0x20));
 			Assert.Throws<System.OverflowException>(delegate { form.GetBytes(new byte[] { 0x41 },0x100); });
+			UiThread.Invoker.Invoke(new System.Action(form.Dispose));
 		}
 	}
 }

@@ -9,6 +9,41 @@ using QuadeRio;
 namespace QuadeRio.Tests
 {
 	/// <summary>
+	/// One UI thread for every window of the run, ended with it: under Mono, windows on several
+	/// threads of one process corrupt the drawing library's state.
+	/// </summary>
+	public class UiThread : IDisposable
+	{
+		internal static Control Invoker;
+		private Thread thread;
+
+		public UiThread()
+		{
+			ManualResetEvent ready=new ManualResetEvent(false);
+			thread=new Thread(delegate()
+			{
+				Invoker=new Control();
+				Invoker.CreateControl();
+				ready.Set();
+				Application.Run();
+			});
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
+			ready.WaitOne();
+		}
+		public void Dispose()
+		{
+			Invoker.BeginInvoke(new Action(Application.ExitThread));
+			thread.Join(30000);
+		}
+	}
+
+	[Xunit.CollectionDefinition("Window")]
+	public class WindowCollection : Xunit.ICollectionFixture<UiThread>
+	{
+	}
+
+	/// <summary>
 	/// The main window as the program starts it, on a UI thread of its own; the test drives it
 	/// from outside and answers each dialog that it raises.
 	/// </summary>
@@ -20,18 +55,13 @@ namespace QuadeRio.Tests
 		public Window(params string[] args)
 		{
 			ManualResetEvent shown=new ManualResetEvent(false);
-			// Under Mono a thread's message loop does not always end with its window when several
-			// windows have run in one process, so the test waits for the window to close instead.
-			Thread uiThread=new Thread(delegate()
+			UiThread.Invoker.Invoke(new Action(delegate
 			{
 				Form=Program.CreateMainForm(args);
 				Form.Shown+=delegate { shown.Set(); };
 				Form.FormClosed+=delegate { closed.Set(); };
-				Application.Run(Form);
-			});
-			uiThread.IsBackground=true;
-			uiThread.SetApartmentState(ApartmentState.STA);
-			uiThread.Start();
+				Form.Show();
+			}));
 			Assert(shown.WaitOne(30000),"the window did not open");
 		}
 
@@ -97,14 +127,20 @@ namespace QuadeRio.Tests
 						if(control is Button && control.Text==button && control.Visible)
 						{
 							FieldInfo text=dialog.GetType().GetField("msgbox_text",BindingFlags.Instance|BindingFlags.NonPublic);
-							dialog.Invoke(new Action(delegate
-							{
-								if(fill!=null)
-									fill(dialog);
-								((Button)control).PerformClick();
-							}));
+							if(fill!=null)
+								dialog.Invoke(fill,dialog);
+							// A click that lands before Mono's dialog loop has started is lost: click
+							// again while the dialog stays open.
 							for(int j=0;j<300 && dialog.Visible && !dialog.IsDisposed;j++)
+							{
+								if(j%20==0)
+									try
+									{
+										dialog.Invoke(new Action(((Button)control).PerformClick));
+									}
+									catch(InvalidOperationException) { }
 								Thread.Sleep(50);
+							}
 							return text==null?dialog.Text:(string)text.GetValue(dialog);
 						}
 				Thread.Sleep(100);
