@@ -390,7 +390,7 @@ namespace QuadeRio
 				else
 					strMsg="vCards have been extracted successfully. Extracted files can be found in the folder \"";
 
-				strMsg+="\""+txtDestination.Text.Trim();
+				strMsg+=txtDestination.Text.Trim()+"\"";
 
 				string strDir=string.Empty;
 				// strDir is the destination up to and including its last backslash, i.e. the
@@ -1687,7 +1687,7 @@ namespace QuadeRio
 				else
 					strTemp="vCards have been extracted successfully. Extracted files can be found in the folder \"";
 
-				strTemp+="\""+txtDestination.Text.Trim();
+				strTemp+=txtDestination.Text.Trim()+"\"";
 				string strSaveLocation=txtDestination.Text;
 
 				ResetControls();

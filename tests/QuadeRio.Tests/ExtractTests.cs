@@ -16,7 +16,8 @@ namespace QuadeRio.Tests
 				Assert.StartsWith(strOut.Replace('/','\\'),window.Destination.Replace('/','\\'));
 				window.On(delegate { window.Get<RadioButton>("rbWithoutAttachment").Checked=true; });
 
-				Assert.StartsWith("vCards have been extracted successfully.",window.Extract());
+				string strDestination=window.Destination;
+				Assert.Equal("vCards have been extracted successfully. Extracted files can be found in the folder \""+strDestination+"\"",window.Extract());
 				Assert.Equal("BEGIN:VCARD\nVERSION:3.0\r\nFN:Bob\r\nTEL;PREF;TYPE=WORK:123\r\nEND:VCARD\nBEGIN:VCARD\r\nVERSION:3.0\r\nFN:Carl\r\nEND:VCARD",File.ReadAllText(Path.Combine(strOut,"cards","top.vcf")));
 				Assert.Equal("Eve",Cards.Names(strOut,"cards","home","home.vcf"));
 			}

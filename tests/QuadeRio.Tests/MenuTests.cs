@@ -24,7 +24,7 @@ namespace QuadeRio.Tests
 				Assert.Equal(strPst,window.Destination);
 				Assert.Equal("File",window.Get<string>("saveType"));
 
-				Assert.StartsWith("vCards have been extracted successfully.",window.Extract());
+				Assert.Equal("vCards have been extracted successfully. Extracted files can be found in the folder \""+strPst+"\"",window.Extract());
 			}
 			// The stand-in's PST text: each folder's path, then its contacts.
 			System.Collections.Generic.Dictionary<string,string> folders=new System.Collections.Generic.Dictionary<string,string>();
