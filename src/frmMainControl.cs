@@ -578,8 +578,6 @@ namespace QuadeRio
 								{
 									if(hasAttachment)
 									{
-										_mapiMessage.Attachments.Clear();
-
 										MapiContact mapiContact1=(MapiContact)_mapiMessage.ToMapiMessageItem();
 										mapiContact1.Save(strTempFolderPath);
 										
@@ -627,7 +625,7 @@ namespace QuadeRio
 								if(System.IO.File.Exists(strPST_FilePath))
 									System.IO.File.AppendAllText(strPST_FilePath,"\n");
 								System.IO.File.AppendAllText(strPST_FilePath,tempFile);
-								// A card rewritten by the attachment-stripping step is taken from
+								// A card re-saved through the contact, attachments and all, is taken from
 								// the re-saved file as it stands. The closing END:VCARD is added
 								// only to cards kept as sliced text.
 								if(!blModified)

@@ -213,9 +213,5 @@ namespace Aspose.Email.Mapi
 		{
 			get { return lines.FindAll(MapiContact.IsAttachment).Count; }
 		}
-		public void Clear()
-		{
-			lines.RemoveAll(MapiContact.IsAttachment);
-		}
 	}
 }

@@ -41,7 +41,8 @@ namespace QuadeRio.Tests
 
 				strOut=Extract(window,"rbAllAttachments");
 				Assert.Equal("Anna,Dora",Cards.Names(strOut,"work","team","team.vcf"));
-				Assert.DoesNotContain("ENCODING",File.ReadAllText(Path.Combine(strOut,"work","team","team.vcf")));
+				Assert.Contains("PHOTO;ENCODING=b",File.ReadAllText(Path.Combine(strOut,"work","team","team.vcf")));
+				Assert.Contains("LOGO;ENCODING=BASE64",File.ReadAllText(Path.Combine(strOut,"work","team","team.vcf")));
 				Assert.Equal("Bob,Carl",Cards.Names(strOut,"top.vcf"));
 				Assert.Equal("Eve",Cards.Names(strOut,"home","home.vcf"));
 			}
