@@ -1949,7 +1949,8 @@ namespace QuadeRio
 
 		/// <summary>
 		/// Every close asks for confirmation, whether or not a job is running. The session temp
-		/// folder is deleted only on Yes, and a failure there does not block closing.
+		/// folder is deleted only on Yes, after a running job has finished its current source
+		/// file and reported the cancel, and a failure there does not block closing.
 		/// </summary>
 		private void frmMainControl_FormClosing(System.Object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
@@ -1958,6 +1959,11 @@ namespace QuadeRio
 			DialogResult dlg=System.Windows.Forms.MessageBox.Show(strQText,strMessageBoxCaption,mBtn,System.Windows.Forms.MessageBoxIcon.Question);
 			if(dlg==System.Windows.Forms.DialogResult.Yes)
 			{
+				// A running extraction is cancelled as Abort does, and waited for while its calls
+				// onto this thread are pumped, so it ends before its temp folder goes.
+				blCancel=true;
+				while(workerThread!=null && !workerThread.Join(50))
+					System.Windows.Forms.Application.DoEvents();
 
 				try
 				{

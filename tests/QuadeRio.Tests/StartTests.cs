@@ -36,6 +36,33 @@ namespace QuadeRio.Tests
 			window.Dispose();
 			Assert.False(window.IsOpen);
 			Assert.False(Directory.Exists(strTemp));
+
+			// Yes while an extraction runs: the worker, held here by a source that is a pipe, is
+			// cancelled and reports it before the window closes and the temp folder goes.
+			string strSource=Path.Combine(Cards.Folder(),"cards");
+			Directory.CreateDirectory(strSource);
+			System.Diagnostics.Process.Start("mkfifo",Path.Combine(strSource,"wait.vcf")).WaitForExit();
+			window=new Window(strSource);
+			strTemp=window.Get<string>("tempFolderPath");
+			window.Browse(Cards.Folder());
+			window.Click("btnExtract");
+			window.Form.BeginInvoke(new System.Action(window.Form.Close));
+			window.Answer("Yes");
+			// Opening the pipe lets the worker's read through; this is repeated until the worker,
+			// past it, has reset the destination.
+			for(int i=0;i<300;i++)
+			{
+				new FileStream(Path.Combine(strSource,"wait.vcf"),FileMode.Open,FileAccess.ReadWrite).Dispose();
+				System.Threading.Thread.Sleep(100);
+				if(!window.IsOpen || window.Destination=="")
+					break;
+			}
+			Assert.StartsWith("Extracting procedure has been cancelled successfully.",window.Answer("OK"));
+			window.Answer("OK");
+			for(int i=0;i<300 && window.IsOpen;i++)
+				System.Threading.Thread.Sleep(100);
+			Assert.False(window.IsOpen);
+			Assert.False(Directory.Exists(strTemp));
 		}
 
 		[Fact]
