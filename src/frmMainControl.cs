@@ -301,13 +301,14 @@ namespace QuadeRio
 		}
 		private void ExtractToPst()
 		{
+			PersonalStorage perStore=null;
 			try
 			{
 				#region For PST
 
 				// The PST is created at the destination path in Unicode format, and its root
 				// display name is set from the save dialog's file name.
-				PersonalStorage perStore=PersonalStorage.Create(txtDestination.Text.Trim(),FileFormatVersion.Unicode);
+				perStore=PersonalStorage.Create(txtDestination.Text.Trim(),FileFormatVersion.Unicode);
 				perStore.Store.ChangeDisplayName(savePstDialog.FileName);
 
 				int i,intLen=strSourceDirectory.Length;
@@ -427,6 +428,8 @@ namespace QuadeRio
 			}
 			catch(System.Exception ex)
 			{
+				if(perStore!=null)
+					perStore.Dispose();
 				DialogResult d=System.Windows.Forms.MessageBox.Show(ex.Message);
 				ResetControls();
 			}
@@ -1483,6 +1486,11 @@ namespace QuadeRio
 			}
 			catch(System.Exception ex)
 			{
+				if(mboxWriter!=null)
+				{
+					mboxWriter.Dispose();
+					mboxWriter=null;
+				}
 				DialogResult d=System.Windows.Forms.MessageBox.Show(ex.Message);
 			}
 		}
@@ -1714,6 +1722,7 @@ namespace QuadeRio
 			catch(System.Exception ex) 
 			{
 				DialogResult d=System.Windows.Forms.MessageBox.Show(ex.Message);
+				ResetControls();
 			}
 		}
 
