@@ -521,7 +521,6 @@ namespace QuadeRio
 							if(extractedCount>=5)
 								break;
 
-						//Step7: Extract Number of Records
 						UpdateExtractedCount(extractedCount+1);
 						// Every card found is counted, including ones the attachment filter later
 						// drops. The label update above already shows the raised value.
@@ -593,7 +592,6 @@ namespace QuadeRio
 							}
 							catch{}
 							
-							//Step8: Compare that condition
 							bool blDelCompare=true;
 							// blDelCompare true means the card is written. With rbWithAttachment
 							// only cards with attachments are kept, with rbWithoutAttachment only
@@ -606,7 +604,6 @@ namespace QuadeRio
 							else if(rbWithoutAttachment.Checked)
 								if(hasAttachment)
 									blDelCompare=false;
-							//Step9: Save accordingly
 
 							#region Save Accordingly
 
