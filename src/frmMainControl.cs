@@ -195,11 +195,11 @@ namespace QuadeRio
 			string strSec=string.Empty;
 			try
 			{
-				if(mailMessage_temp.Subject.ToString().Length>0)
+				if(mailMessage_temp.Subject.Length>0)
 				{
 					#region Subject
 
-					strSubject=mailMessage_temp.Subject.ToString();
+					strSubject=mailMessage_temp.Subject;
 					string strSSub=strSubject.Trim();
 
 					// Characters not allowed in Windows file names, plus tab and newline, become
@@ -222,11 +222,11 @@ namespace QuadeRio
 			catch{}
 			try
 			{
-				if(((object)mailMessage_temp.From).ToString().Length>0)
+				if(mailMessage_temp.From.ToString().Length>0)
 				{
 					#region From
 
-					strFrom=((object)mailMessage_temp.From).ToString();
+					strFrom=mailMessage_temp.From.ToString();
 
 					string strSFin=strFrom.Trim();
 
@@ -270,9 +270,9 @@ namespace QuadeRio
 				if(i!=-1)
 				{
 					strN=strFilename.Substring(i+1);
-					i=strN.ToString().LastIndexOf('.');
+					i=strN.LastIndexOf('.');
 					if(i!=-1)
-						strN=strN.ToString().Substring(0,i);
+						strN=strN.Substring(0,i);
 				}
 				strSaveName=strN;
 			}
@@ -332,10 +332,10 @@ namespace QuadeRio
 					// Each source file goes under a Contacts-type folder named after the last
 					// segment of strSourceDirectory. If creating it throws, the standard Contacts
 					// folder is used instead.
-					int index0=strSourceDirectory.ToString().LastIndexOf('\\');
+					int index0=strSourceDirectory.LastIndexOf('\\');
 					if(index0!=-1)
 					{
-						strNameMain=strSourceDirectory.ToString().Substring(index0+1);
+						strNameMain=strSourceDirectory.Substring(index0+1);
 						try
 						{
 							folderMain=perStore.CreatePredefinedFolder(strNameMain,StandardIpmFolder.Contacts);
@@ -352,7 +352,7 @@ namespace QuadeRio
 					// with strSourceDirectory plus a separator. Example: source C:\cards and file
 					// C:\cards\work\team\a.vcf give work\team\a.vcf.
 					string strSpcDir=srcMboxFiles[i].ToString().Substring(intLen+1);
-					index0=strSourceDirectory.ToString().LastIndexOf('\\');
+					index0=strSourceDirectory.LastIndexOf('\\');
 					if(index0!=-1)
 					{
 						int indexFile=srcMboxFiles[i].ToString().LastIndexOf('\\');
@@ -947,18 +947,18 @@ namespace QuadeRio
 					{
 						strNamewithOutExt=srcMboxFiles[i].ToString().Substring(index0+1);
 						currentFileName=strNamewithOutExt;
-						index0=strNamewithOutExt.ToString().LastIndexOf('.');
+						index0=strNamewithOutExt.LastIndexOf('.');
 						if(index0!=-1)
-							strNamewithOutExt=strNamewithOutExt.ToString().Substring(0,index0);
+							strNamewithOutExt=strNamewithOutExt.Substring(0,index0);
 					}
 
 					string strFolderPath=string.Empty;
 
 					string strMainFolderPath=string.Empty;
-					index0=strSourceDirectory.ToString().LastIndexOf('\\');
+					index0=strSourceDirectory.LastIndexOf('\\');
 					if(index0!=-1)
 					{
-						strMainFolderPath=strSourceDirectory.ToString().Substring(index0+1);
+						strMainFolderPath=strSourceDirectory.Substring(index0+1);
 						strFolderPath=strMainFolderPath;
 						try
 						{
@@ -974,7 +974,7 @@ namespace QuadeRio
 						strFolderPath=txtDestination.Text;						
 
 					string strSpcDir=srcMboxFiles[i].ToString().Substring(intLen+1);
-					index0=strSourceDirectory.ToString().LastIndexOf('\\');
+					index0=strSourceDirectory.LastIndexOf('\\');
 					if(index0!=-1)
 					{
 						while(index0!=-1)
@@ -1060,18 +1060,18 @@ namespace QuadeRio
 					{
 						strNamewithOutExt=srcMboxFiles[i].ToString().Substring(index0+1);
 						currentFileName=strNamewithOutExt;
-						index0=strNamewithOutExt.ToString().LastIndexOf('.');
+						index0=strNamewithOutExt.LastIndexOf('.');
 						if(index0!=-1)
-							strNamewithOutExt=strNamewithOutExt.ToString().Substring(0,index0);
+							strNamewithOutExt=strNamewithOutExt.Substring(0,index0);
 					}
 
 					string strFolderPath=string.Empty;
 
 					string strMainFolderPath=string.Empty;
-					index0=strSourceDirectory.ToString().LastIndexOf('\\');
+					index0=strSourceDirectory.LastIndexOf('\\');
 					if(index0!=-1)
 					{
-						strMainFolderPath=strSourceDirectory.ToString().Substring(index0+1);
+						strMainFolderPath=strSourceDirectory.Substring(index0+1);
 						strFolderPath=strMainFolderPath;
 						try
 						{
@@ -1087,7 +1087,7 @@ namespace QuadeRio
 						strFolderPath=txtDestination.Text;						
 
 					string strSpcDir=srcMboxFiles[i].ToString().Substring(intLen+1);
-					index0=strSourceDirectory.ToString().LastIndexOf('\\');
+					index0=strSourceDirectory.LastIndexOf('\\');
 					if(index0!=-1)
 					{
 						while(index0!=-1)
@@ -1172,18 +1172,18 @@ namespace QuadeRio
 					{
 						strNamewithOutExt=srcMboxFiles[i].ToString().Substring(index0+1);
 						currentFileName=strNamewithOutExt;
-						index0=strNamewithOutExt.ToString().LastIndexOf('.');
+						index0=strNamewithOutExt.LastIndexOf('.');
 						if(index0!=-1)
-							strNamewithOutExt=strNamewithOutExt.ToString().Substring(0,index0);
+							strNamewithOutExt=strNamewithOutExt.Substring(0,index0);
 					}
 
 					string strFolderPath=string.Empty;
 
 					string strMainFolderPath=string.Empty;
-					index0=strSourceDirectory.ToString().LastIndexOf('\\');
+					index0=strSourceDirectory.LastIndexOf('\\');
 					if(index0!=-1)
 					{
-						strMainFolderPath=strSourceDirectory.ToString().Substring(index0+1);
+						strMainFolderPath=strSourceDirectory.Substring(index0+1);
 						strFolderPath=strMainFolderPath;
 						try
 						{
@@ -1197,7 +1197,7 @@ namespace QuadeRio
 						strFolderPath=txtDestination.Text;						
 
 					string strSpcDir=srcMboxFiles[i].ToString().Substring(intLen+1);
-					index0=strSourceDirectory.ToString().LastIndexOf('\\');
+					index0=strSourceDirectory.LastIndexOf('\\');
 					if(index0!=-1)
 					{
 						while(index0!=-1)
@@ -1282,18 +1282,18 @@ namespace QuadeRio
 					{
 						strNamewithOutExt=srcMboxFiles[i].ToString().Substring(index0+1);
 						currentFileName=strNamewithOutExt;
-						index0=strNamewithOutExt.ToString().LastIndexOf('.');
+						index0=strNamewithOutExt.LastIndexOf('.');
 						if(index0!=-1)
-							strNamewithOutExt=strNamewithOutExt.ToString().Substring(0,index0);
+							strNamewithOutExt=strNamewithOutExt.Substring(0,index0);
 					}
 
 					string strFolderPath=string.Empty;
 
 					string strMainFolderPath=string.Empty;
-					index0=strSourceDirectory.ToString().LastIndexOf('\\');
+					index0=strSourceDirectory.LastIndexOf('\\');
 					if(index0!=-1)
 					{
-						strMainFolderPath=strSourceDirectory.ToString().Substring(index0+1);
+						strMainFolderPath=strSourceDirectory.Substring(index0+1);
 						strFolderPath=strMainFolderPath;
 						try
 						{
@@ -1309,7 +1309,7 @@ namespace QuadeRio
 						strFolderPath=txtDestination.Text;						
 
 					string strSpcDir=srcMboxFiles[i].ToString().Substring(intLen+1);
-					index0=strSourceDirectory.ToString().LastIndexOf('\\');
+					index0=strSourceDirectory.LastIndexOf('\\');
 					if(index0!=-1)
 					{
 						while(index0!=-1)
@@ -1395,18 +1395,18 @@ namespace QuadeRio
 					{
 						strNamewithOutExt=srcMboxFiles[i].ToString().Substring(index0+1);
 						currentFileName=strNamewithOutExt;
-						index0=strNamewithOutExt.ToString().LastIndexOf('.');
+						index0=strNamewithOutExt.LastIndexOf('.');
 						if(index0!=-1)
-							strNamewithOutExt=strNamewithOutExt.ToString().Substring(0,index0);
+							strNamewithOutExt=strNamewithOutExt.Substring(0,index0);
 					}
 
 					string strFolderPath=string.Empty;
 
 					string strMainFolderPath=string.Empty;
-					index0=strSourceDirectory.ToString().LastIndexOf('\\');
+					index0=strSourceDirectory.LastIndexOf('\\');
 					if(index0!=-1)
 					{
-						strMainFolderPath=strSourceDirectory.ToString().Substring(index0+1);
+						strMainFolderPath=strSourceDirectory.Substring(index0+1);
 						strFolderPath=strMainFolderPath;
 						try
 						{
@@ -1422,7 +1422,7 @@ namespace QuadeRio
 						strFolderPath=txtDestination.Text;						
 
 					string strSpcDir=srcMboxFiles[i].ToString().Substring(intLen+1);
-					index0=strSourceDirectory.ToString().LastIndexOf('\\');
+					index0=strSourceDirectory.LastIndexOf('\\');
 					if(index0!=-1)
 					{
 						while(index0!=-1)
@@ -1519,18 +1519,18 @@ namespace QuadeRio
 					{
 						strNamewithOutExt=srcMboxFiles[i].ToString().Substring(index0+1);
 						currentFileName=strNamewithOutExt;
-						index0=strNamewithOutExt.ToString().LastIndexOf('.');
+						index0=strNamewithOutExt.LastIndexOf('.');
 						if(index0!=-1)
-							strNamewithOutExt=strNamewithOutExt.ToString().Substring(0,index0);
+							strNamewithOutExt=strNamewithOutExt.Substring(0,index0);
 					}
 
 					string strFolderPath=string.Empty;
 
 					string strMainFolderPath=string.Empty;
-					index0=strSourceDirectory.ToString().LastIndexOf('\\');
+					index0=strSourceDirectory.LastIndexOf('\\');
 					if(index0!=-1)
 					{
-						strMainFolderPath=strSourceDirectory.ToString().Substring(index0+1);
+						strMainFolderPath=strSourceDirectory.Substring(index0+1);
 						strFolderPath=strMainFolderPath;
 						try
 						{
@@ -1546,7 +1546,7 @@ namespace QuadeRio
 						strFolderPath=txtDestination.Text;						
 
 					string strSpcDir=srcMboxFiles[i].ToString().Substring(intLen+1);
-					index0=strSourceDirectory.ToString().LastIndexOf('\\');
+					index0=strSourceDirectory.LastIndexOf('\\');
 					if(index0!=-1)
 					{
 						while(index0!=-1)
@@ -1634,9 +1634,9 @@ namespace QuadeRio
 					{
 						strNamewithOutExt=srcMboxFiles[i].ToString().Substring(index0+1);
 						currentFileName=strNamewithOutExt;
-						index0=strNamewithOutExt.ToString().LastIndexOf('.');
+						index0=strNamewithOutExt.LastIndexOf('.');
 						if(index0!=-1)
-							strNamewithOutExt=strNamewithOutExt.ToString().Substring(0,index0);
+							strNamewithOutExt=strNamewithOutExt.Substring(0,index0);
 					}
 
 					string strFolderPath=string.Empty;
@@ -1645,10 +1645,10 @@ namespace QuadeRio
 					// Output layout: destination\<last segment of strSourceDirectory>\<subfolders
 					// of the file's relative path>. If the source directory has no backslash,
 					// files go straight into the destination without subfolders.
-					index0=strSourceDirectory.ToString().LastIndexOf('\\');
+					index0=strSourceDirectory.LastIndexOf('\\');
 					if(index0!=-1)
 					{
-						strMainFolderPath=strSourceDirectory.ToString().Substring(index0+1);
+						strMainFolderPath=strSourceDirectory.Substring(index0+1);
 						strFolderPath=strMainFolderPath;
 						try
 						{
@@ -1662,7 +1662,7 @@ namespace QuadeRio
 						strFolderPath=txtDestination.Text;						
 
 					string strSpcDir=srcMboxFiles[i].ToString().Substring(intLen+1);
-					index0=strSourceDirectory.ToString().LastIndexOf('\\');
+					index0=strSourceDirectory.LastIndexOf('\\');
 					if(index0!=-1)
 					{
 						while(index0!=-1)
