@@ -119,8 +119,7 @@ namespace QuadeRio
 			tempFolderPath=System.IO.Path.GetTempPath();
 			try
 			{
-				string strTimeStamp=string.Empty;
-				strTimeStamp=System.DateTime.Now.ToString("dd-MMM-yyyy-hh-mm-ss-fff");
+				string strTimeStamp=System.DateTime.Now.ToString("dd-MMM-yyyy-hh-mm-ss-fff");
 
 				tempFolderPath +="IPWorksvCardOrganizer-"+strTimeStamp;
                 try
@@ -130,7 +129,7 @@ namespace QuadeRio
                     else
                     {
                         System.IO.Directory.Delete(tempFolderPath,true);
-                        System.IO.DirectoryInfo g=System.IO.Directory.CreateDirectory(tempFolderPath);
+                        System.IO.Directory.CreateDirectory(tempFolderPath);
                     }
                 }
                 catch { }
@@ -200,7 +199,6 @@ namespace QuadeRio
 					#region Subject
 
 					strSubject=mailMessage_temp.Subject;
-					string strSSub=strSubject.Trim();
 
 					// Characters not allowed in Windows file names, plus tab and newline, become
 					// underscores.
@@ -227,8 +225,6 @@ namespace QuadeRio
 					#region From
 
 					strFrom=mailMessage_temp.From.ToString();
-
-					string strSFin=strFrom.Trim();
 
 					strFrom=strFrom.Replace(':','_');
 					strFrom=strFrom.Replace('*','_');
@@ -400,18 +396,17 @@ namespace QuadeRio
 				int j=txtDestination.Text.LastIndexOf('\\');
 				if(j!=-1)
 				{
-					strDir=txtDestination.Text.Substring(0);
-					strDir=strDir.Remove(j+1);
+					strDir=txtDestination.Text.Remove(j+1);
 				}
 
 				ResetControls();
 
-				DialogResult dlg=TopMostMessageBox.Show(strMsg,this.strMessageBoxCaption);
+				TopMostMessageBox.Show(strMsg,this.strMessageBoxCaption);
 
 				if(blDemo)
 				{
 					strMsg="Please upgrade to Professional Edition for unlimited records.  Versions of IPWorks vCard Organizer Professional  Edition can be purchased from : \nhttp://www.contact-organizer.example/";
-					DialogResult dlgDemo=TopMostMessageBox.Show(strMsg,this.strMessageBoxCaption);
+					TopMostMessageBox.Show(strMsg,this.strMessageBoxCaption);
 				}				
 
 				if(System.IO.Directory.Exists(strDir))
@@ -430,7 +425,7 @@ namespace QuadeRio
 			{
 				if(perStore!=null)
 					perStore.Dispose();
-				DialogResult d=System.Windows.Forms.MessageBox.Show(ex.Message);
+				System.Windows.Forms.MessageBox.Show(ex.Message);
 				ResetControls();
 			}
 		}
@@ -488,11 +483,7 @@ namespace QuadeRio
 					if(index0!=-1)
 						strFileName=strTreePath.Substring(index0+1);
 
-					string strPST_FileNamewithOutExt=strFileName;
-
-					string strFoldrPath=folderPath+"\\"+strPST_FileNamewithOutExt;
-
-					strPST_FilePath=strFoldrPath;
+					strPST_FilePath=folderPath+"\\"+strFileName;
 				}
 
 				try
@@ -548,8 +539,7 @@ namespace QuadeRio
 						// copy is deleted first, so a failed write never leaves the previous
 						// card's data to be read. Cards are handled one at a time, so one fixed
 						// name suffices.
-						string strTempFolderPath=this.tempFolderPath;
-						strTempFolderPath=strTempFolderPath+"TempContact"+".vcf";
+						string strTempFolderPath=tempFolderPath+"TempContact"+".vcf";
 						if(System.IO.File.Exists(strTempFolderPath))
 							System.IO.File.Delete(strTempFolderPath);
 						System.IO.File.WriteAllText(strTempFolderPath,strTemp,System.Text.Encoding.UTF8);
@@ -562,8 +552,7 @@ namespace QuadeRio
 							// the filter below treats the card as having no attachment.
 							try
 							{
-								string strMSG=tempFolderPath;
-								strMSG=strMSG+"TempMessage"+".msg";
+								string strMSG=tempFolderPath+"TempMessage"+".msg";
 								if(System.IO.File.Exists(strMSG))
 									System.IO.File.Delete(strMSG);
 
@@ -617,14 +606,11 @@ namespace QuadeRio
 									folderInfo_Write.AddMapiMessageItem(MapiContact.FromVCard(strTempFolderPath,System.Text.Encoding.UTF8));
 									continue;
 								}
-								string tempFile=string.Empty;
-								tempFile=strTemp;
-
 								// A newline goes between cards only once the file exists, so the
 								// first card starts at the very beginning of the output file.
 								if(System.IO.File.Exists(strPST_FilePath))
 									System.IO.File.AppendAllText(strPST_FilePath,"\n");
-								System.IO.File.AppendAllText(strPST_FilePath,tempFile);
+								System.IO.File.AppendAllText(strPST_FilePath,strTemp);
 								// A card re-saved through the contact, attachments and all, is taken from
 								// the re-saved file as it stands. The closing END:VCARD is added
 								// only to cards kept as sliced text.
@@ -965,7 +951,7 @@ namespace QuadeRio
 							strFolderPath=txtDestination.Text+"\\"+strFolderPath;
 							if(!System.IO.Directory.Exists(strFolderPath))
 							{
-								System.IO.DirectoryInfo dI=System.IO.Directory.CreateDirectory(strFolderPath);
+								System.IO.Directory.CreateDirectory(strFolderPath);
 							}
 						}
 						catch{}
@@ -986,7 +972,7 @@ namespace QuadeRio
 							if(!System.IO.Directory.Exists(strFolderPath+"\\"+strSubFolder))
 							{
 								strFolderPath=strFolderPath+"\\"+strSubFolder;
-								System.IO.DirectoryInfo dI=System.IO.Directory.CreateDirectory(strFolderPath);
+								System.IO.Directory.CreateDirectory(strFolderPath);
 							}
 							else
 								strFolderPath=strFolderPath+"\\"+strSubFolder;
@@ -1007,12 +993,12 @@ namespace QuadeRio
 				string strSaveLocation=txtDestination.Text;
 
 				ResetControls();
-				DialogResult dlg=TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
+				TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
 
 				if(blDemo)
 				{
 					strTemp="Please upgrade to Professional Edition for unlimited records.  Versions of IPWorks vCard Organizer Professional  Edition can be purchased from : \nhttp://www.contact-organizer.example/";
-					DialogResult dlgDemo=TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
+					TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
 				}
 
 				if(System.IO.Directory.Exists(strSaveLocation))
@@ -1078,7 +1064,7 @@ namespace QuadeRio
 							strFolderPath=txtDestination.Text+"\\"+strFolderPath;
 							if(!System.IO.Directory.Exists(strFolderPath))
 							{
-								System.IO.DirectoryInfo dI=System.IO.Directory.CreateDirectory(strFolderPath);
+								System.IO.Directory.CreateDirectory(strFolderPath);
 							}
 						}
 						catch{}
@@ -1099,7 +1085,7 @@ namespace QuadeRio
 							if(!System.IO.Directory.Exists(strFolderPath+"\\"+strSubFolder))
 							{
 								strFolderPath=strFolderPath+"\\"+strSubFolder;
-								System.IO.DirectoryInfo dI=System.IO.Directory.CreateDirectory(strFolderPath);
+								System.IO.Directory.CreateDirectory(strFolderPath);
 							}
 							else
 								strFolderPath=strFolderPath+"\\"+strSubFolder;
@@ -1119,7 +1105,7 @@ namespace QuadeRio
 				string strSaveLocation=txtDestination.Text;
 
 				ResetControls();
-				DialogResult dlg=TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
+				TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
 
 				if(blDemo)
 				{
@@ -1141,7 +1127,7 @@ namespace QuadeRio
 			}
 			catch(System.Exception ex)
 			{
-				DialogResult d=System.Windows.Forms.MessageBox.Show(ex.Message);
+				System.Windows.Forms.MessageBox.Show(ex.Message);
 			}
 		}
 		/// <summary>
@@ -1209,7 +1195,7 @@ namespace QuadeRio
 							if(!System.IO.Directory.Exists(strFolderPath+"\\"+strSubFolder))
 							{
 								strFolderPath=strFolderPath+"\\"+strSubFolder;
-								System.IO.DirectoryInfo dI=System.IO.Directory.CreateDirectory(strFolderPath);
+								System.IO.Directory.CreateDirectory(strFolderPath);
 							}
 							else
 								strFolderPath=strFolderPath+"\\"+strSubFolder;
@@ -1229,12 +1215,12 @@ namespace QuadeRio
 				string strSaveLocation=txtDestination.Text;
 
 				ResetControls();
-				DialogResult dlg=TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
+				TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
 
 				if(blDemo)
 				{
 					strTemp="Please upgrade to Professional Edition for unlimited records.  Versions of IPWorks vCard Organizer Professional  Edition can be purchased from : \nhttp://www.contact-organizer.example/";
-					DialogResult dlgDemo=TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
+					TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
 				}
 
 				if(System.IO.Directory.Exists(strSaveLocation))
@@ -1300,7 +1286,7 @@ namespace QuadeRio
 							strFolderPath=txtDestination.Text+"\\"+strFolderPath;
 							if(!System.IO.Directory.Exists(strFolderPath))
 							{
-								System.IO.DirectoryInfo dI=System.IO.Directory.CreateDirectory(strFolderPath);
+								System.IO.Directory.CreateDirectory(strFolderPath);
 							}
 						}
 						catch{}
@@ -1321,7 +1307,7 @@ namespace QuadeRio
 							if(!System.IO.Directory.Exists(strFolderPath+"\\"+strSubFolder))
 							{
 								strFolderPath=strFolderPath+"\\"+strSubFolder;
-								System.IO.DirectoryInfo dI=System.IO.Directory.CreateDirectory(strFolderPath);
+								System.IO.Directory.CreateDirectory(strFolderPath);
 							}
 							else
 								strFolderPath=strFolderPath+"\\"+strSubFolder;
@@ -1341,12 +1327,12 @@ namespace QuadeRio
 				string strSaveLocation=txtDestination.Text;
 
 				ResetControls();
-				DialogResult dlg=TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
+				TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
 
 				if(blDemo)
 				{
 					strTemp="Please upgrade to Professional Edition for unlimited records.  Versions of IPWorks vCard Organizer Professional  Edition can be purchased from : \nhttp://www.contact-organizer.example/";
-					DialogResult dlgDemo=TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
+					TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
 				}
 
 				if(System.IO.Directory.Exists(strSaveLocation))
@@ -1363,7 +1349,7 @@ namespace QuadeRio
 			}
 			catch(System.Exception ex)
 			{
-				DialogResult d=System.Windows.Forms.MessageBox.Show(ex.Message);
+				System.Windows.Forms.MessageBox.Show(ex.Message);
 			}
 		}
 		/// <summary>
@@ -1413,7 +1399,7 @@ namespace QuadeRio
 							strFolderPath=txtDestination.Text+"\\"+strFolderPath;
 							if(!System.IO.Directory.Exists(strFolderPath))
 							{
-								System.IO.DirectoryInfo dI=System.IO.Directory.CreateDirectory(strFolderPath);
+								System.IO.Directory.CreateDirectory(strFolderPath);
 							}
 						}
 						catch{}
@@ -1461,12 +1447,12 @@ namespace QuadeRio
 				string strSaveLocation=txtDestination.Text;
 
 				ResetControls();
-				DialogResult dlg=TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
+				TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
 
 				if(blDemo)
 				{
 					strTemp="Please upgrade to Professional Edition for unlimited records.  Versions of IPWorks vCard Organizer Professional  Edition can be purchased from : \nhttp://www.contact-organizer.example/";
-					DialogResult dlgDemo=TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
+					TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
 				}
 
 				if(System.IO.Directory.Exists(strSaveLocation))
@@ -1488,7 +1474,7 @@ namespace QuadeRio
 					mboxWriter.Dispose();
 					mboxWriter=null;
 				}
-				DialogResult d=System.Windows.Forms.MessageBox.Show(ex.Message);
+				System.Windows.Forms.MessageBox.Show(ex.Message);
 			}
 		}
 		/// <summary>
@@ -1537,7 +1523,7 @@ namespace QuadeRio
 							strFolderPath=txtDestination.Text+"\\"+strFolderPath;
 							if(!System.IO.Directory.Exists(strFolderPath))
 							{
-								System.IO.DirectoryInfo dI=System.IO.Directory.CreateDirectory(strFolderPath);
+								System.IO.Directory.CreateDirectory(strFolderPath);
 							}
 						}
 						catch{}
@@ -1578,7 +1564,7 @@ namespace QuadeRio
 				string strSaveLocation=txtDestination.Text;
 
 				ResetControls();
-				DialogResult dlg=TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
+				TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
 
 				if(blDemo)
 				{
@@ -1598,7 +1584,7 @@ namespace QuadeRio
 			}
 			catch(System.Exception ex)
 			{
-				DialogResult d=System.Windows.Forms.MessageBox.Show(ex.Message);
+				System.Windows.Forms.MessageBox.Show(ex.Message);
 			}
 		}
 		/// <summary>
@@ -1674,7 +1660,7 @@ namespace QuadeRio
 							if(!System.IO.Directory.Exists(strFolderPath+"\\"+strSubFolder))
 							{
 								strFolderPath=strFolderPath+"\\"+strSubFolder;
-								System.IO.DirectoryInfo dI=System.IO.Directory.CreateDirectory(strFolderPath);
+								System.IO.Directory.CreateDirectory(strFolderPath);
 							}
 							else
 								strFolderPath=strFolderPath+"\\"+strSubFolder;
@@ -1694,12 +1680,12 @@ namespace QuadeRio
 				string strSaveLocation=txtDestination.Text;
 
 				ResetControls();
-				DialogResult dlg=TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
+				TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
 
 				if(blDemo)
 				{
 					strTemp="Please upgrade to Professional Edition for unlimited records.  Versions of IPWorks vCard Organizer Professional  Edition can be purchased from : \nhttp://www.contact-organizer.example/";
-					DialogResult dlgDemo=TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
+					TopMostMessageBox.Show(strTemp,this.strMessageBoxCaption);
 				}
 
 				if(System.IO.Directory.Exists(strSaveLocation))
@@ -1718,7 +1704,7 @@ namespace QuadeRio
 			}
 			catch(System.Exception ex) 
 			{
-				DialogResult d=System.Windows.Forms.MessageBox.Show(ex.Message);
+				System.Windows.Forms.MessageBox.Show(ex.Message);
 				ResetControls();
 			}
 		}
@@ -1753,7 +1739,7 @@ namespace QuadeRio
 				{
 					ExtractedCountDelegate extractedDelegate=new ExtractedCountDelegate(UpdateExtractedCount);
 					object [] value={total};
-					object objectReturn=this.Invoke(extractedDelegate,value);
+					this.Invoke(extractedDelegate,value);
 				}
 			}
 			catch{}
@@ -1766,7 +1752,7 @@ namespace QuadeRio
 				{
 					ExtractedCountDelegate statusDelegate=new ExtractedCountDelegate(UpdateExtractedCount);
 					object[] value={total};
-					object objectReturn=this.Invoke(statusDelegate,value);
+					this.Invoke(statusDelegate,value);
 				}
 				else
 				{
@@ -1785,9 +1771,7 @@ namespace QuadeRio
 					else if(total!=-2)
 					{
 						lblStatus.Visible=true;
-						String status="";
-						status+=total.ToString()+" file(s) to process! \t Depending on the amount and size of the file(s) selected, this may take several minutes. Thank you for your patience.";
-						lblStatus.Text=status;
+						lblStatus.Text=total.ToString()+" file(s) to process! \t Depending on the amount and size of the file(s) selected, this may take several minutes. Thank you for your patience.";
 					}
 				}
 
@@ -1817,7 +1801,7 @@ namespace QuadeRio
 			{
 				SearchedCountDelegate searchedDelegate=new SearchedCountDelegate(UpdateSearchedCount);
 				object [] value={total};
-				object objectReturn=this.Invoke(searchedDelegate,value);
+				this.Invoke(searchedDelegate,value);
 			}
 		}
 
@@ -1873,7 +1857,7 @@ namespace QuadeRio
 					#region ThreadSafe Block
 
 					selectedFiles.Clear();
-					bool bb=lblSource.Focus();
+					lblSource.Focus();
 
 					txtSource.Text="";
 					txtDestination.Text="";
@@ -1915,8 +1899,7 @@ namespace QuadeRio
 			int iIndex=path.LastIndexOf(@"\");
 			if(iIndex !=-1)
 			{
-				string strFile=path.Substring(iIndex+1,path.Length - iIndex-1);
-				return strFile;
+				return path.Substring(iIndex+1,path.Length - iIndex-1);
 			}
 			else
 				return path;
@@ -2007,10 +1990,9 @@ namespace QuadeRio
 				{
 					string strTimeStamp,strTemp;
 					strTimeStamp=System.DateTime.Now.ToString("yyyy-MM-dd hh-mm-ss-fff");
-					strTemp=string.Empty;
 					strTemp=folderBrowserDialog.SelectedPath;
 					strTemp+="\\IPWorks vCard Organizer - "+strTimeStamp;
-					System.IO.DirectoryInfo dI=System.IO.Directory.CreateDirectory(strTemp);
+					System.IO.Directory.CreateDirectory(strTemp);
 
 					txtDestination.Text=strTemp;
 					saveType=@"Folder";
@@ -2091,14 +2073,14 @@ namespace QuadeRio
 					{
 						String strMessage="Please enter a valid destination directory!";
 						System.Windows.Forms.MessageBoxButtons mBtn=System.Windows.Forms.MessageBoxButtons.OK;
-						System.Windows.Forms.DialogResult dlg=System.Windows.Forms.MessageBox.Show(strMessage,strMessageBoxCaption,mBtn,System.Windows.Forms.MessageBoxIcon.Exclamation);
+						System.Windows.Forms.MessageBox.Show(strMessage,strMessageBoxCaption,mBtn,System.Windows.Forms.MessageBoxIcon.Exclamation);
 						return;
 					}
 				}
 			}
 			catch(System.Exception ex)
 			{
-				DialogResult dlg=System.Windows.Forms.MessageBox.Show(ex.ToString());
+				System.Windows.Forms.MessageBox.Show(ex.ToString());
 			}
 		}
 
@@ -2156,17 +2138,14 @@ namespace QuadeRio
 				cmbFileNaming.Enabled=false;
 				txtDestination.Text=System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
 				savePstDialog.InitialDirectory=txtDestination.Text;
-				string strS=string.Empty;
 
 				saveType=@"File";
 
 				string strTime=System.DateTime.Now.ToString("yyyy-MM-dd hh-mm-ss-fff");
 
-				string strS1;
-				strS="IPWorks vCard Organizer PST"; 
-				strS1=strS+" - "+strTime;
-				savePstDialog.FileName=strS1;
-				txtDestination.Text += @"\"+strS1+".pst";
+				string strSugg="IPWorks vCard Organizer PST - "+strTime;
+				savePstDialog.FileName=strSugg;
+				txtDestination.Text += @"\"+strSugg+".pst";
 			}
 			else 
 			{ 
@@ -2233,18 +2212,17 @@ namespace QuadeRio
 					{
 						String strMessage="Please select a valid file or folder!";
 						System.Windows.Forms.MessageBoxButtons mBtn=System.Windows.Forms.MessageBoxButtons.OK;
-						System.Windows.Forms.DialogResult dlg=System.Windows.Forms.MessageBox.Show(strMessage,strMessageBoxCaption,mBtn,System.Windows.Forms.MessageBoxIcon.Exclamation);
+						System.Windows.Forms.MessageBox.Show(strMessage,strMessageBoxCaption,mBtn,System.Windows.Forms.MessageBoxIcon.Exclamation);
 						return;
 					}
 					if(txtDestination.Text.Trim()!=string.Empty)
 					{
 						if(saveType==@"Folder")
 						{
-							System.IO.DirectoryInfo dI;
 							// Folder mode creates the destination up front so the worker can add
 							// its subfolders beneath it.
 							if(!System.IO.Directory.Exists(txtDestination.Text))
-								dI=System.IO.Directory.CreateDirectory(txtDestination.Text);
+								System.IO.Directory.CreateDirectory(txtDestination.Text);
 							workerThread=new System.Threading.Thread(new System.Threading.ThreadStart(this.ExtractToFolders));
 							if(workerThread!=null)
 							{
@@ -2272,7 +2250,7 @@ namespace QuadeRio
 					{
 						String strMessage="Please enter a valid destination directory!";
 						System.Windows.Forms.MessageBoxButtons mBtn=System.Windows.Forms.MessageBoxButtons.OK;
-						System.Windows.Forms.DialogResult dlg=System.Windows.Forms.MessageBox.Show(strMessage,strMessageBoxCaption,mBtn,System.Windows.Forms.MessageBoxIcon.Exclamation);
+						System.Windows.Forms.MessageBox.Show(strMessage,strMessageBoxCaption,mBtn,System.Windows.Forms.MessageBoxIcon.Exclamation);
 						return;
 					}
 				}
@@ -2283,7 +2261,7 @@ namespace QuadeRio
 
 			catch(System.Exception ex)
 			{
-				DialogResult dlg=System.Windows.Forms.MessageBox.Show(ex.ToString());
+				System.Windows.Forms.MessageBox.Show(ex.ToString());
 			}
 
 			#endregion
@@ -2301,10 +2279,9 @@ namespace QuadeRio
 			{
 				string strTimeStamp,strTemp;
 				strTimeStamp=System.DateTime.Now.ToString("yyyy-MM-dd hh-mm-ss-fff");
-				strTemp="";
 				strTemp=folderBrowserDialog.SelectedPath;
 				strTemp+="\\IPWorks vCard Organizer - "+strTimeStamp;
-				System.IO.DirectoryInfo dI=System.IO.Directory.CreateDirectory(strTemp);
+				System.IO.Directory.CreateDirectory(strTemp);
 
 				txtDestination.Text=strTemp;
 
