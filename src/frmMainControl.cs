@@ -111,7 +111,7 @@ namespace QuadeRio
 		#endregion
 
 		#region Events
-        public delegate void CloseDelagate();
+        public delegate void CloseDelegate();
 		private void frmMainControl_Load(System.Object sender,System.EventArgs e)
 		{
 			// Each session gets its own temp folder named with a millisecond timestamp. An
@@ -442,7 +442,7 @@ namespace QuadeRio
 			{
 				#region Variable Declaration
 
-				string strPST_FilePath=string.Empty;
+				string strOutputFilePath=string.Empty;
 
 				#endregion
 
@@ -477,13 +477,13 @@ namespace QuadeRio
 				{
 					// Saving type 9 appends the cards to a file in the output folder that carries
 					// the source file's full name with extension, e.g. C:\src\a.vcf into
-					// C:\out\src\a.vcf. Other saving types leave strPST_FilePath empty.
+					// C:\out\src\a.vcf. Other saving types leave strOutputFilePath empty.
 					string strFileName=string.Empty;
 					int index0=strTreePath.LastIndexOf('\\');
 					if(index0!=-1)
 						strFileName=strTreePath.Substring(index0+1);
 
-					strPST_FilePath=folderPath+"\\"+strFileName;
+					strOutputFilePath=folderPath+"\\"+strFileName;
 				}
 
 				try
@@ -539,12 +539,12 @@ namespace QuadeRio
 						// copy is deleted first, so a failed write never leaves the previous
 						// card's data to be read. Cards are handled one at a time, so one fixed
 						// name suffices.
-						string strTempFolderPath=tempFolderPath+"TempContact"+".vcf";
-						if(System.IO.File.Exists(strTempFolderPath))
-							System.IO.File.Delete(strTempFolderPath);
-						System.IO.File.WriteAllText(strTempFolderPath,strTemp,System.Text.Encoding.UTF8);
+						string strTempContactPath=tempFolderPath+"TempContact"+".vcf";
+						if(System.IO.File.Exists(strTempContactPath))
+							System.IO.File.Delete(strTempContactPath);
+						System.IO.File.WriteAllText(strTempContactPath,strTemp,System.Text.Encoding.UTF8);
 
-						if(System.IO.File.Exists(strTempFolderPath))
+						if(System.IO.File.Exists(strTempContactPath))
 						{
 							bool blModified=false;
 							bool hasAttachment=false;
@@ -552,15 +552,15 @@ namespace QuadeRio
 							// the filter below treats the card as having no attachment.
 							try
 							{
-								string strMSG=tempFolderPath+"TempMessage"+".msg";
-								if(System.IO.File.Exists(strMSG))
-									System.IO.File.Delete(strMSG);
+								string strTempMessagePath=tempFolderPath+"TempMessage"+".msg";
+								if(System.IO.File.Exists(strTempMessagePath))
+									System.IO.File.Delete(strTempMessagePath);
 
 								// Attachments are counted by turning the card into a MAPI contact,
 								// saving it as .msg and loading that file back as a message.
-								MapiContact _contact=MapiContact.FromVCard(strTempFolderPath,System.Text.Encoding.UTF8);
-								_contact.Save(strMSG, Aspose.Email.Mapi.ContactSaveFormat.Msg);
-								Aspose.Email.Mapi.MapiMessage _mapiMessage=Aspose.Email.Mapi.MapiMessage.Load(strMSG);
+								MapiContact _contact=MapiContact.FromVCard(strTempContactPath,System.Text.Encoding.UTF8);
+								_contact.Save(strTempMessagePath, Aspose.Email.Mapi.ContactSaveFormat.Msg);
+								Aspose.Email.Mapi.MapiMessage _mapiMessage=Aspose.Email.Mapi.MapiMessage.Load(strTempMessagePath);
 
 								if(_mapiMessage.Attachments.Count>=1)
 									hasAttachment=true;
@@ -569,10 +569,10 @@ namespace QuadeRio
 								{
 									if(hasAttachment)
 									{
-										MapiContact mapiContact1=(MapiContact)_mapiMessage.ToMapiMessageItem();
-										mapiContact1.Save(strTempFolderPath);
+										MapiContact mapiContact=(MapiContact)_mapiMessage.ToMapiMessageItem();
+										mapiContact.Save(strTempContactPath);
 										
-										byte[] bReaderTEMP=System.IO.File.ReadAllBytes(strTempFolderPath);
+										byte[] bReaderTEMP=System.IO.File.ReadAllBytes(strTempContactPath);
 										strTemp=System.Text.Encoding.UTF8.GetString(bReaderTEMP);
 
 										blModified=true;
@@ -581,41 +581,41 @@ namespace QuadeRio
 							}
 							catch{}
 							
-							bool blDelCompare=true;
-							// blDelCompare true means the card is written. With rbWithAttachment
+							bool blWriteCard=true;
+							// blWriteCard says whether the card is written. With rbWithAttachment
 							// only cards with attachments are kept, with rbWithoutAttachment only
 							// cards without. Any other choice keeps every card.
 							if(rbWithAttachment.Checked)
 							{
 								if(!hasAttachment)
-									blDelCompare=false;
+									blWriteCard=false;
 							}
 							else if(rbWithoutAttachment.Checked)
 								if(hasAttachment)
-									blDelCompare=false;
+									blWriteCard=false;
 
 							#region Save Accordingly
 
-							if(blDelCompare)
+							if(blWriteCard)
 							{
 								#region Saving
 
 								// PST output puts the card, as a contact, into the folder it was handed.
 								if(folderInfo_Write!=null)
 								{
-									folderInfo_Write.AddMapiMessageItem(MapiContact.FromVCard(strTempFolderPath,System.Text.Encoding.UTF8));
+									folderInfo_Write.AddMapiMessageItem(MapiContact.FromVCard(strTempContactPath,System.Text.Encoding.UTF8));
 									continue;
 								}
 								// A newline goes between cards only once the file exists, so the
 								// first card starts at the very beginning of the output file.
-								if(System.IO.File.Exists(strPST_FilePath))
-									System.IO.File.AppendAllText(strPST_FilePath,"\n");
-								System.IO.File.AppendAllText(strPST_FilePath,strTemp);
+								if(System.IO.File.Exists(strOutputFilePath))
+									System.IO.File.AppendAllText(strOutputFilePath,"\n");
+								System.IO.File.AppendAllText(strOutputFilePath,strTemp);
 								// A card re-saved through the contact, attachments and all, is taken from
 								// the re-saved file as it stands. The closing END:VCARD is added
 								// only to cards kept as sliced text.
 								if(!blModified)
-									System.IO.File.AppendAllText(strPST_FilePath,"END:VCARD");
+									System.IO.File.AppendAllText(strOutputFilePath,"END:VCARD");
 
 								#endregion
 							}
